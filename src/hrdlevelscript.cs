@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class hrdlevelscript : MonoBehaviour {
+	public bool easy;
+}
