@@ -12,7 +12,7 @@ public class slenderScript : MonoBehaviour {
 	private bool isEasy = true;
 	public bool visible;
 	private hrdlevelscript levelScript;
-	private Vector3 randomDirection;
+	private Vector3 randomPoint;
 	private bool randomed;
 	private float followingtime;
 
@@ -52,10 +52,10 @@ public class slenderScript : MonoBehaviour {
 			followingtime = 0;
 			if(!randomed){
 				// The wander point takes the player's height so LookAt does not tilt the creature.
-				randomDirection = new Vector3(UnityEngine.Random.Range(0, 300), target.transform.position.y, UnityEngine.Random.Range(0, 200));
+				randomPoint = new Vector3(UnityEngine.Random.Range(0, 300), target.transform.position.y, UnityEngine.Random.Range(0, 200));
 				randomed = true;
 			}
-			transform.LookAt(randomDirection);
+			transform.LookAt(randomPoint);
 			transform.Translate(new Vector3(0, 0, speed * Time.deltaTime));
 			// stationarytime holds the previous frame's Time.time, so this fires once waittime
 			// seconds have passed since wandering began or since the last teleport; zero means
