@@ -84,8 +84,8 @@ public class slenderScript : MonoBehaviour {
 	bool isVisible()
 	{
 		Vector3 cameraDir = target.transform.forward;
-		Vector3 slenderPos = (transform.position-target.transform.position).normalized;
-		float viewResponse = Vector3.Dot(cameraDir, slenderPos);
+		Vector3 slenderDir = (transform.position-target.transform.position).normalized;
+		float viewResponse = Vector3.Dot(cameraDir, slenderDir);
 				
 		// The dot product of two unit vectors is above 0.6 when the creature is within about 53
 		// degrees of the player's forward direction.
